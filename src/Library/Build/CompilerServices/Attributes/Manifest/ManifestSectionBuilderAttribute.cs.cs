@@ -1,0 +1,15 @@
+using System;
+
+namespace Ace.Library.Build.CompilerServices.Attributes.Manifest
+{
+    /// <summary>
+    /// Marks one method per attribute; the section name argument is discarded.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false, AllowMultiple = false)]
+    public class ManifestSectionBuilderAttribute : Attribute
+    {
+        public ManifestSectionBuilderAttribute(string manifestSection)
+        {
+        }
+    }
+}

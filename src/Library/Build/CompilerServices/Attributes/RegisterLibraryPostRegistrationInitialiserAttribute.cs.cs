@@ -1,0 +1,15 @@
+using System;
+
+namespace Ace.Library.Build.CompilerServices.Attributes
+{
+    /// <summary>
+    /// Marks a method; it carries no data and is not inherited by overrides.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false, AllowMultiple = false)]
+    public class RegisterLibraryPostRegistrationInitialiserAttribute : Attribute
+    {
+        public RegisterLibraryPostRegistrationInitialiserAttribute()
+        {
+        }
+    }
+}
